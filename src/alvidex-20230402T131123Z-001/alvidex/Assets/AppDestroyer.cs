@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class AppDestroyer : MonoBehaviour
+{
+
+    void Awake() {
+          Application.Quit();
+    }
+}
