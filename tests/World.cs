@@ -1,0 +1,55 @@
+using UnityEngine;
+using Xunit;
+
+// The story flags are static, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test starts in an empty world, with the story and the fight where they begin.
+public abstract class World
+{
+    protected World()
+    {
+        Engine.Reset();
+        ObjectManager.talkYoungNebol = ObjectManager.talkMara = ObjectManager.candyCane = ObjectManager.talkHarold = ObjectManager.mantle = false;
+        ObjectManager.firstTime = CandyShopManager.firstTime = ManagerAlina.soundEnable = Manager.playGame = true;
+        Manager.guardiaLifes = 3;
+        CinematicChoice.cinematica = 0;
+    }
+
+    protected static GameObject Make(string name, bool active = true)
+    {
+        GameObject obj = new GameObject(name);
+        obj.SetActive(active);
+        return obj;
+    }
+
+    protected static T Make<T>(string name = "script") where T : Component, new()
+    {
+        return new GameObject(name).AddComponent<T>();
+    }
+
+    protected static PlayerMovement Player()
+    {
+        GameObject player = new GameObject("Alina") { tag = "Player" };
+        player.AddComponent<Collider2D>();
+        return player.AddComponent<PlayerMovement>();
+    }
+
+    // What the physics would send when the player walks into the target's trigger, or out of it.
+    protected static void Enter(Component target, PlayerMovement player, string message = "OnTriggerEnter2D")
+    {
+        target.gameObject.SendMessage(message, player.gameObject.GetComponent<Collider2D>());
+    }
+
+    protected static void Frames(int count, params KeyCode[] held)
+    {
+        for (int i = 0; i < count; i++) Engine.RunFrame(held);
+    }
+
+    // The key held for one frame, then released until the typing of a line ends.
+    protected static void Press(KeyCode key)
+    {
+        Engine.RunFrame(key);
+        Frames(100);
+    }
+}
