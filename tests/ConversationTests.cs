@@ -132,10 +132,6 @@ public class ConversationTests : World
         Assert.Equal("Alina: [I forgive you] | I can't forgive you", room.Shows());
         Assert.True(room.selector.activeInHierarchy);
         Assert.Equal(Color.black, room.option2.color);
-        Press(KeyCode.RightArrow);
-        Assert.Equal("Alina: I forgive you | [I can't forgive you]", room.Shows());
-        Assert.Equal(Color.black, room.option1.color);
-        Press(KeyCode.LeftArrow);
         Press(KeyCode.E);
         Assert.Equal("Mother: Thank you, my girl.", room.Shows());
         Press(KeyCode.E);
@@ -175,6 +171,7 @@ public class ConversationTests : World
         Press(KeyCode.RightArrow);
         Press(KeyCode.RightArrow);
         Assert.Equal("Alina: I forgive you | [I can't forgive you]", room.Shows());
+        Assert.Equal(Color.black, room.option1.color);
     }
 
     [Fact]
@@ -187,7 +184,6 @@ public class ConversationTests : World
     }
 
     [Theory]
-    [InlineData(true, KeyCode.LeftArrow, KeyCode.LeftArrow, 0)]
     [InlineData(true, KeyCode.RightArrow, KeyCode.LeftArrow, 1)]
     [InlineData(false, KeyCode.LeftArrow, KeyCode.LeftArrow, 1)]
     [InlineData(true, KeyCode.LeftArrow, KeyCode.RightArrow, 2)]

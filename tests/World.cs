@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -23,9 +25,24 @@ public abstract class World
         return obj;
     }
 
-    protected static T Make<T>(string name = "script") where T : Component, new()
+    protected static T Make<T>(string name = null) where T : Component, new()
     {
-        return new GameObject(name).AddComponent<T>();
+        return new GameObject(name ?? typeof(T).Name).AddComponent<T>();
+    }
+
+    // A script whose GameObject fields each hold an object of the field's name, active but for those named.
+    protected static T Wired<T>(params string[] inactive) where T : Component, new()
+    {
+        T script = Make<T>();
+        foreach (FieldInfo field in typeof(T).GetFields())
+            if (field.FieldType == typeof(GameObject)) field.SetValue(script, Make(field.Name, !inactive.Contains(field.Name)));
+        return script;
+    }
+
+    // The names of the script's GameObject fields whose objects are active.
+    protected static string Active(Component script)
+    {
+        return string.Join(" ", script.GetType().GetFields().Where(field => field.GetValue(script) is GameObject obj && obj.activeInHierarchy).Select(field => field.Name));
     }
 
     protected static PlayerMovement Player()
