@@ -24,6 +24,7 @@ while ((line = Console.ReadLine()) != null) {
         Console.WriteLine("CinematicaFinal plays " + cinematics.Single(cinematic => cinematic.activeInHierarchy).name);
         return;
     }
-    if (room.Shows() != shown && room.Shows() != "") Console.WriteLine(room.Shows());
-    shown = room.Shows();
+    string shows = room.Shows();
+    if (shows != shown && shows != "") Console.WriteLine(shows);
+    shown = shows;
 }
