@@ -149,12 +149,16 @@ public class ConversationTests : World
     }
 
     [Fact]
-    public void EBeforeThePlayerComesNearDoesNotMoveTheConversationOn()
+    public void EOutOfTheMothersRangeDoesNotMoveTheConversationOn()
     {
         FinalRoom room = new FinalRoom();
         for (int i = 0; i < 12; i++) Press(KeyCode.E);
         Assert.False(room.box.activeInHierarchy);
         Assert.Equal("", SceneManager.GetActiveScene().name);
+        room.Enter(room.mother);
+        Enter(room.mother, room.player, "OnTriggerExit2D");
+        Press(KeyCode.E);
+        Assert.False(room.box.activeInHierarchy);
         room.Enter(room.mother);
         Press(KeyCode.E);
         Assert.Equal("Mother: Alina, you came back.", room.Shows());

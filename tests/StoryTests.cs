@@ -85,10 +85,14 @@ public class StoryTests : World
     }
 
     [Fact]
-    public void TheSecretSwapsTheMusicThenGoes()
+    public void TheSecretSwapsTheMusicInRangeThenGoes()
     {
         SecretoEncontrado secret = Wired<SecretoEncontrado>("grinValley");
         PlayerMovement player = Player();
+        Press(KeyCode.E);
+        Assert.Equal("music", Active(secret));
+        Enter(secret, player);
+        Enter(secret, player, "OnTriggerExit2D");
         Press(KeyCode.E);
         Assert.Equal("music", Active(secret));
         Enter(secret, player);

@@ -140,6 +140,12 @@ public class ElectionDialog : MonoBehaviour
         }
     }
 
+	private void OnTriggerExit2D(Collider2D other) {
+        if (other.CompareTag("Player")) {
+            playerInRange = false;
+        }
+    }
+
 	public void TextMode(){
 		dialogBox.EnableDialogText(true);
 		dialogBox.EnableSelector(false);

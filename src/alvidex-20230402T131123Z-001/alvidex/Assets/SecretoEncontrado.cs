@@ -36,6 +36,12 @@ public class SecretoEncontrado : MonoBehaviour
         }
     }
 
+    private void OnTriggerExit2D(Collider2D other) {
+        if (other.CompareTag("Player")) {
+            playerInRange = false;
+        }
+    }
+
     private IEnumerator destruirSecreto() {
         yield return new WaitForSecondsRealtime(1.5f);
         Destroy(gameObject);
